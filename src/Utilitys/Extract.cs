@@ -1,0 +1,117 @@
+using SharpCompress.Archive;
+using SharpCompress.Common;
+using System;
+using System.IO;
+using System.Windows.Controls;
+using System.Windows.Threading;
+
+namespace Launcher_Client.Utilitys
+{
+    internal class Extract
+    {
+        public bool IsFinished;
+
+        public string FileName
+        {
+            get;
+            set;
+        }
+
+        public string FilePath
+        {
+            get;
+            set;
+        }
+
+        public ProgressBar Progress
+        {
+            get;
+            set;
+        }
+
+        public Label Information
+        {
+            get;
+            set;
+        }
+
+        public void StartExtract()
+        {
+            try
+            {
+                using (IArchive Archive = ArchiveFactory.Open(this.FilePath))
+                {
+                    var Progression = new ExtractProgression
+                    {
+                        Completed = 0,
+                        Total = 0
+                    };
+                    foreach (IArchiveEntry ArchiveFile in Archive.Entries)
+                    {
+                        if (!ArchiveFile.IsDirectory)
+                        {
+                            Progression.Total = Progression.Total + 1;
+                        }
+                    }
+                    foreach (IArchiveEntry ArchiveFile in Archive.Entries)
+                    {
+                        IArchiveEntry CurrentEntry = ArchiveFile;
+                        double Division = (double)Progression.Completed / (double)Progression.Total;
+                        int ProgressPercentage = (int)(Division * 100);
+                        if (!CurrentEntry.IsDirectory)
+                        {
+                            if (this.Progress != null)
+                            {
+                                this.Progress.Dispatcher.BeginInvoke(new Action(() => this.Progress.Value = (double)ProgressPercentage), new object[0]);
+                            }
+                            if (this.Information != null)
+                            {
+                                this.Information.Dispatcher.BeginInvoke(new Action(() => this.Information.Content = string.Format("Extracting {0}: {1}% [{2}/{3}] :: File: {4}", new object[] { this.FileName, ProgressPercentage, Progression.Completed, Progression.Total, Path.GetFileName(CurrentEntry.FilePath) })), new object[0]);
+                            }
+                            if (!Extract.IsInsideFolder(Utility.LocalPath, CurrentEntry.FilePath))
+                            {
+                                throw new InvalidDataException(string.Format("Archive entry {0} points outside the target folder", CurrentEntry.FilePath));
+                            }
+                            CurrentEntry.WriteToDirectory(Utility.LocalPath, ExtractOptions.ExtractFullPath | ExtractOptions.Overwrite);
+                        }
+                        Progression.Completed = Progression.Completed + 1;
+                    }
+                }
+                if (this.Progress != null)
+                {
+                    this.Progress.Dispatcher.BeginInvoke(new Action(() => this.Progress.Value = 100), new object[0]);
+                }
+                if (this.Information != null)
+                {
+                    this.Information.Dispatcher.BeginInvoke(new Action(() => this.Information.Content = string.Format("Extracted {0} Successfully", this.FileName)), new object[0]);
+                }
+                Utility.DeleteFile(this.FilePath);
+                this.IsFinished = true;
+            }
+            catch (Exception ex)
+            {
+                Utility.DeleteFile(this.FilePath);
+                Utility.Error(ex.Message, new object[0]);
+                Utility.Shutdown();
+            }
+        }
+
+        private static bool IsInsideFolder(string BaseFolder, string EntryPath)
+        {
+            string Root = Path.GetFullPath(string.IsNullOrEmpty(BaseFolder) ? "." : BaseFolder);
+            if (!Root.EndsWith(Path.DirectorySeparatorChar.ToString()) && !Root.EndsWith(Path.AltDirectorySeparatorChar.ToString()))
+            {
+                Root = Root + Path.DirectorySeparatorChar;
+            }
+            string Target = Path.GetFullPath(Path.Combine(Root, EntryPath));
+            return Target.StartsWith(Root, StringComparison.OrdinalIgnoreCase);
+        }
+
+        private sealed class ExtractProgression
+        {
+            public int Completed;
+
+            public int Total;
+        }
+    }
+}
