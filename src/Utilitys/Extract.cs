@@ -1,4 +1,4 @@
-using SharpCompress.Archive;
+using SharpCompress.Archives;
 using SharpCompress.Common;
 using System;
 using System.IO;
@@ -66,13 +66,13 @@ namespace Launcher_Client.Utilitys
                             }
                             if (this.Information != null)
                             {
-                                this.Information.Dispatcher.BeginInvoke(new Action(() => this.Information.Content = string.Format("Extracting {0}: {1}% [{2}/{3}] :: File: {4}", new object[] { this.FileName, ProgressPercentage, Progression.Completed, Progression.Total, Path.GetFileName(CurrentEntry.FilePath) })), new object[0]);
+                                this.Information.Dispatcher.BeginInvoke(new Action(() => this.Information.Content = string.Format("Extracting {0}: {1}% [{2}/{3}] :: File: {4}", new object[] { this.FileName, ProgressPercentage, Progression.Completed, Progression.Total, Path.GetFileName(CurrentEntry.Key) })), new object[0]);
                             }
-                            if (!Extract.IsInsideFolder(Utility.LocalPath, CurrentEntry.FilePath))
+                            if (!Extract.IsInsideFolder(Utility.LocalPath, CurrentEntry.Key))
                             {
-                                throw new InvalidDataException(string.Format("Archive entry {0} points outside the target folder", CurrentEntry.FilePath));
+                                throw new InvalidDataException(string.Format("Archive entry {0} points outside the target folder", CurrentEntry.Key));
                             }
-                            CurrentEntry.WriteToDirectory(Utility.LocalPath, ExtractOptions.ExtractFullPath | ExtractOptions.Overwrite);
+                            CurrentEntry.WriteToDirectory(Utility.LocalPath, new ExtractionOptions { ExtractFullPath = true, Overwrite = true });
                         }
                         Progression.Completed = Progression.Completed + 1;
                     }
