@@ -83,6 +83,13 @@ namespace Launcher_Client.Utilitys
 
         private void DownloadClient_DownloadFileCompleted(object Sender, AsyncCompletedEventArgs Arguments)
         {
+            if (Arguments.Error != null)
+            {
+                Utility.DeleteFile(this.SavePath);
+                Utility.Error(Arguments.Error.Message, new object[0]);
+                Utility.Shutdown();
+                return;
+            }
             if (this.Progress != null)
             {
                 this.Progress.Dispatcher.BeginInvoke(new Action(() => this.Progress.Value = 100), new object[0]);
