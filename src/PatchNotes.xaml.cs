@@ -1,3 +1,4 @@
+using Launcher_Client.Utilitys;
 using System;
 using System.Windows;
 
@@ -13,7 +14,7 @@ namespace Launcher_Client
 
         private void Window_Initialized(object Sender, EventArgs Arguments)
         {
-            Browser.Source = new Uri(new Uri(Launcher_Client.Properties.Settings.Default.PatchServer), "PatchNotes.html");
+            Browser.Source = Web.Address("PatchNotes.html");
         }
     }
 }

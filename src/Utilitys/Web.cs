@@ -26,7 +26,7 @@ namespace Launcher_Client.Utilitys
             return bool.Parse(Web.Read("Vote.txt").Trim());
         }
 
-        private static Uri Address(string FileName)
+        public static Uri Address(string FileName)
         {
             return new Uri(new Uri(Properties.Settings.Default.PatchServer), FileName);
         }
