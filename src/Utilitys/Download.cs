@@ -66,11 +66,11 @@ namespace Launcher_Client.Utilitys
             long Completed = Arguments.BytesReceived;
             long FileSize = Arguments.TotalBytesToReceive;
             int ProgressPercentage = Arguments.ProgressPercentage;
-            string KBSpeed = Download.ConvertSize(Convert.ToInt64((double)Completed / this.DownloadTimer.Elapsed.TotalSeconds));
+            string KBSpeed = Download.ConvertSize(Convert.ToInt64(Completed / this.DownloadTimer.Elapsed.TotalSeconds));
             if (this.Progress != null)
             {
                 this.Progress.Dispatcher.BeginInvoke(new Action(() => {
-                    this.Progress.Value = (double)ProgressPercentage;
+                    this.Progress.Value = ProgressPercentage;
                 }), new object[0]);
             }
             if (this.Information != null)
@@ -109,9 +109,9 @@ namespace Launcher_Client.Utilitys
             {
                 return string.Format("{0} {1}", 0, Suffexes[0]);
             }
-            int Location = Convert.ToInt32(Math.Floor(Math.Log((double)Bytes, 1024)));
-            double Result = Math.Round((double)Bytes / (Math.Pow(1024, (double)Location)), 1);
-            return string.Format("{0} {1}", Convert.ToString((double)Math.Sign(Amount) * Result), Suffexes[Location]);
+            int Location = Convert.ToInt32(Math.Floor(Math.Log(Bytes, 1024)));
+            double Result = Math.Round(Bytes / (Math.Pow(1024, Location)), 1);
+            return string.Format("{0} {1}", Convert.ToString(Math.Sign(Amount) * Result), Suffexes[Location]);
         }
     }
 }

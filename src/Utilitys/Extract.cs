@@ -56,13 +56,13 @@ namespace Launcher_Client.Utilitys
                     foreach (IArchiveEntry ArchiveFile in Archive.Entries)
                     {
                         IArchiveEntry CurrentEntry = ArchiveFile;
-                        double Division = (double)Progression.Completed / (double)Progression.Total;
+                        double Division = (double)Progression.Completed / Progression.Total;
                         int ProgressPercentage = (int)(Division * 100);
                         if (!CurrentEntry.IsDirectory)
                         {
                             if (this.Progress != null)
                             {
-                                this.Progress.Dispatcher.BeginInvoke(new Action(() => this.Progress.Value = (double)ProgressPercentage), new object[0]);
+                                this.Progress.Dispatcher.BeginInvoke(new Action(() => this.Progress.Value = ProgressPercentage), new object[0]);
                             }
                             if (this.Information != null)
                             {
