@@ -130,7 +130,7 @@ namespace Launcher_Client
 
         private void PatchWorker_RunWorkerCompleted(object Sender, RunWorkerCompletedEventArgs Args)
         {
-            if (Args.Error != null) { Utility.Error(Args.Error.Message, new object[0]); Utility.Shutdown(); return; }
+            if (Args.Error != null) { Utility.Error(Args.Error.Message); Utility.Shutdown(); return; }
             this.Dispatcher.BeginInvoke(new Action(() => { Play.IsEnabled = true; }));
             this.Dispatcher.BeginInvoke(new Action(() => { Remember.IsEnabled = true; }));
             this.Dispatcher.BeginInvoke(new Action(() => { Username.IsEnabled = true; }));

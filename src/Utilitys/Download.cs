@@ -56,7 +56,7 @@ namespace Launcher_Client.Utilitys
             catch (Exception Error)
             {
                 Utility.DeleteFile(this.SavePath);
-                Utility.Error(Error.Message, new object[0]);
+                Utility.Error(Error.Message);
                 Utility.Shutdown();
             }
         }
@@ -71,13 +71,13 @@ namespace Launcher_Client.Utilitys
             {
                 this.Progress.Dispatcher.BeginInvoke(new Action(() => {
                     this.Progress.Value = ProgressPercentage;
-                }), new object[0]);
+                }));
             }
             if (this.Information != null)
             {
                 this.Information.Dispatcher.BeginInvoke(new Action(() => {
-                    this.Information.Content = string.Format("Downloading {0}: {1}% [{2}/{3}] :: {4}/s", new object[] { this.FileName, ProgressPercentage, Download.ConvertSize(Completed), Download.ConvertSize(FileSize), KBSpeed });
-                }), new object[0]);
+                    this.Information.Content = string.Format("Downloading {0}: {1}% [{2}/{3}] :: {4}/s", this.FileName, ProgressPercentage, Download.ConvertSize(Completed), Download.ConvertSize(FileSize), KBSpeed);
+                }));
             }
         }
 
@@ -86,17 +86,17 @@ namespace Launcher_Client.Utilitys
             if (Arguments.Error != null)
             {
                 Utility.DeleteFile(this.SavePath);
-                Utility.Error(Arguments.Error.Message, new object[0]);
+                Utility.Error(Arguments.Error.Message);
                 Utility.Shutdown();
                 return;
             }
             if (this.Progress != null)
             {
-                this.Progress.Dispatcher.BeginInvoke(new Action(() => this.Progress.Value = 100), new object[0]);
+                this.Progress.Dispatcher.BeginInvoke(new Action(() => this.Progress.Value = 100));
             }
             if (this.Information != null)
             {
-                this.Information.Dispatcher.BeginInvoke(new Action(() => this.Information.Content = string.Format("Downloaded {0} Successfully", this.FileName)), new object[0]);
+                this.Information.Dispatcher.BeginInvoke(new Action(() => this.Information.Content = string.Format("Downloaded {0} Successfully", this.FileName)));
             }
             this.IsFinished = true;
         }

@@ -62,11 +62,11 @@ namespace Launcher_Client.Utilitys
                         {
                             if (this.Progress != null)
                             {
-                                this.Progress.Dispatcher.BeginInvoke(new Action(() => this.Progress.Value = ProgressPercentage), new object[0]);
+                                this.Progress.Dispatcher.BeginInvoke(new Action(() => this.Progress.Value = ProgressPercentage));
                             }
                             if (this.Information != null)
                             {
-                                this.Information.Dispatcher.BeginInvoke(new Action(() => this.Information.Content = string.Format("Extracting {0}: {1}% [{2}/{3}] :: File: {4}", new object[] { this.FileName, ProgressPercentage, Progression.Completed, Progression.Total, Path.GetFileName(CurrentEntry.Key) })), new object[0]);
+                                this.Information.Dispatcher.BeginInvoke(new Action(() => this.Information.Content = string.Format("Extracting {0}: {1}% [{2}/{3}] :: File: {4}", this.FileName, ProgressPercentage, Progression.Completed, Progression.Total, Path.GetFileName(CurrentEntry.Key))));
                             }
                             if (!Extract.IsInsideFolder(Utility.LocalPath, CurrentEntry.Key))
                             {
@@ -79,11 +79,11 @@ namespace Launcher_Client.Utilitys
                 }
                 if (this.Progress != null)
                 {
-                    this.Progress.Dispatcher.BeginInvoke(new Action(() => this.Progress.Value = 100), new object[0]);
+                    this.Progress.Dispatcher.BeginInvoke(new Action(() => this.Progress.Value = 100));
                 }
                 if (this.Information != null)
                 {
-                    this.Information.Dispatcher.BeginInvoke(new Action(() => this.Information.Content = string.Format("Extracted {0} Successfully", this.FileName)), new object[0]);
+                    this.Information.Dispatcher.BeginInvoke(new Action(() => this.Information.Content = string.Format("Extracted {0} Successfully", this.FileName)));
                 }
                 Utility.DeleteFile(this.FilePath);
                 this.IsFinished = true;
@@ -91,7 +91,7 @@ namespace Launcher_Client.Utilitys
             catch (Exception ex)
             {
                 Utility.DeleteFile(this.FilePath);
-                Utility.Error(ex.Message, new object[0]);
+                Utility.Error(ex.Message);
                 Utility.Shutdown();
             }
         }

@@ -17,7 +17,7 @@ namespace Launcher_Client.Utilitys
             MessageBox.Show(Message, Properties.Settings.Default.ServerName, MessageBoxButton.OK, MessageBoxImage.Information);
         }
 
-        public static void Error(string Format, object[] Arguments)
+        public static void Error(string Format, params object[] Arguments)
         {
             MessageBox.Show(string.Format(Format, Arguments), Properties.Settings.Default.ServerName, MessageBoxButton.OK, MessageBoxImage.Error);
         }

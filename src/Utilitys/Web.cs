@@ -42,7 +42,7 @@ namespace Launcher_Client.Utilitys
             }
             catch (Exception Error)
             {
-                Utility.Error(Error.Message, new object[0]);
+                Utility.Error(Error.Message);
                 Utility.Shutdown();
                 return string.Empty;
             }
