@@ -88,8 +88,7 @@ namespace Launcher_Client
             if (File.Exists(string.Format("{0}{1}{2}", Utility.LocalPath, Properties.Settings.Default.LauncherFolder, Properties.Settings.Default.UpdateFile)))
             {
                 if (!File.Exists(string.Format("{0}{1}", Utility.LocalPath, Properties.Settings.Default.UpdateExe))) { File.WriteAllBytes(string.Format("{0}{1}", Utility.LocalPath, Properties.Settings.Default.UpdateExe), Properties.Resources.Update); }
-                string Arguments = "1";
-                ProcessStartInfo UpdaterStart = new ProcessStartInfo(Properties.Settings.Default.UpdateExe, Arguments);
+                ProcessStartInfo UpdaterStart = new ProcessStartInfo(Properties.Settings.Default.UpdateExe, "1");
                 UpdaterStart.UseShellExecute = false; Process Updater = new Process() { StartInfo = UpdaterStart };
                 Updater.Start(); Utility.Shutdown();
             }

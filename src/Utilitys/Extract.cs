@@ -53,9 +53,8 @@ namespace Launcher_Client.Utilitys
                             Progression.Total = Progression.Total + 1;
                         }
                     }
-                    foreach (IArchiveEntry ArchiveFile in Archive.Entries)
+                    foreach (IArchiveEntry CurrentEntry in Archive.Entries)
                     {
-                        IArchiveEntry CurrentEntry = ArchiveFile;
                         double Division = (double)Progression.Completed / Progression.Total;
                         int ProgressPercentage = (int)(Division * 100);
                         if (!CurrentEntry.IsDirectory)
