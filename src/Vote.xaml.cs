@@ -57,7 +57,7 @@ namespace Launcher_Client
             return false; // Hasn't Voted
         }
 
-        private void Window_Closing(object sender, CancelEventArgs e)
+        private void Window_Closing(object Sender, CancelEventArgs Arguments)
         {
             // Closing without a vote ends the whole application.
             if (HasVoted == false)
